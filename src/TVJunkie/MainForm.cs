@@ -122,17 +122,14 @@ namespace MelviLin.TVJunkie {
             var start = fileName.IndexOf("[");
             var end = fileName.IndexOf("]");
 
-            var episodeName = fileName.Substring(start + 2, end - start - 3);
-
-            return episodeName;
+            return fileName.Substring(start + 2, end - start - 3);
         }
 
         private int CompareWatchDates(FileEntry left, FileEntry right) {
             var leftValue = this.GetLastWatched(left);
             var rightValue = this.GetLastWatched(right);
 
-            var result = leftValue.CompareTo(rightValue);
-            return result;
+            return leftValue.CompareTo(rightValue);
         }
 
         /// <summary>
@@ -152,9 +149,7 @@ namespace MelviLin.TVJunkie {
             var watches = user.Watches.Where(this.WatchesContainsDate);
             // Max throws on an empty sequence; entries reaching here passed the filter, so the
             // user has a watch on the date.
-            var result = watches.Max().ToLocalTime();
-
-            return result;
+            return watches.Max().ToLocalTime();
         }
 
         private static IEnumerable<Name> GetNames() {
@@ -162,18 +157,14 @@ namespace MelviLin.TVJunkie {
             var data = Serializer<Names>.Deserialize(fileName);
 
             // A missing or empty names file yields an empty list instead of null.
-            var names = data?.NameList ?? Enumerable.Empty<Name>();
-
-            return names;
+            return data?.NameList ?? Enumerable.Empty<Name>();
         }
 
         private static IEnumerable<string> GetDateShows() {
             var fileName = Path.Combine("N:", "Filme 1", "!Tools", "DateShows.xml");
             var data = Serializer<DateShows>.Deserialize(fileName);
 
-            var names = data?.ShortNameList ?? Enumerable.Empty<string>();
-
-            return names;
+            return data?.ShortNameList ?? Enumerable.Empty<string>();
         }
 
         private IEnumerable<FileEntry> GetFiles() {
